@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class EnableCars : MonoBehaviour {
+
+	public GameObject[] Cars;
+	public GameObject[] CarsComponent;
+	public VehicleCamera _vehicle;
+	int showingCar = 0;
+
+	void Start () 
+	{
+		// Unset key reads 0; the index must fit both arrays.
+		showingCar = PlayerPrefs.GetInt("SelectedCar");
+		Cars [showingCar].SetActive (true);
+		CarsComponent [showingCar].SetActive (true);
+		_vehicle.target = CarsComponent [showingCar].gameObject.transform;
+	}
+}

@@ -1,0 +1,81 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HealthManager : MonoBehaviour {
+	private float floatCounter;
+	public Text healthText;
+	public Image healthBar;		//Reference to the image component in the health bar which should be scaled
+	private float intCounter=50;	//Counter to hold the morale or health of the car
+
+	/*
+	 When the game begins store the current level so it can be restarted
+	 */
+	void Start () {
+		// Saved and flushed at once so the game-over scene can reload this level.
+		PlayerPrefs.SetString ("Restart", Application.loadedLevelName);
+		PlayerPrefs.Save ();
+		UpdatePercentageOfHealth ();
+
+	}
+	
+	/*Perform constant checks to understand when the player should
+	 * be sent to the game over screen
+	 */
+	void Update () {
+		if (intCounter <= 0f)
+			Application.LoadLevel ("GameOver");
+
+	}
+
+	/*When there is a collision of any kind update the health meter
+	 * and see if the game should switch to the game over screen
+	 */
+	void OnCollisionEnter(Collision C){
+
+		// Only impacts faster than 1 unit per second count, so gentle contact leaves health
+		// unchanged.
+		if (C.relativeVelocity.magnitude > 1f) {
+			Handheld.Vibrate();
+			// Starting from 50, ten qualifying hits bring health to 0.
+			intCounter-= 5;
+			Debug.Log("HeathManager->"+intCounter);
+			UpdatePercentageOfHealth();
+			ScaleBar();
+			if (intCounter <= 0) {
+				// The game-over scene can read this key to tell a failed run.
+				PlayerPrefs.SetString("GameOver","failed");
+				PlayerPrefs.Save ();
+				Application.LoadLevel ("GameOver");
+				intCounter=0;
+			}
+		}
+
+	}
+
+	/* Function to decrease the scale or width of the health meter
+	 * so that it can express the state of the player
+	 */
+	void ScaleBar(){
+		if (healthBar != null) {
+			floatCounter = intCounter;
+			floatCounter = 100 - intCounter;
+			Vector3 health = healthBar.rectTransform.localScale;
+
+			Debug.Log (floatCounter);
+			health.x = ((health.x-floatCounter/1000));
+			healthBar.rectTransform.localScale = health;
+		}
+
+	}
+
+
+	/*Function to express the percentage of health as text
+	*/
+	public void UpdatePercentageOfHealth(){
+			if (healthText) {
+				// For example, 45 shows as "45 %".
+				healthText.text = intCounter.ToString() + " %";
+			}
+
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ShowObjectiveCompText : MonoBehaviour {
+
+
+	public GameObject objectiveStrip;
+	// Use this for initialization
+
+	void OnEnable(){
+		// Any completed objective shows the strip. A null strip is skipped.
+		LevelObject.Objective_Complete += showObjecitvieComplete;
+	}
+
+	void Start () {
+	
+	}
+
+
+	void showObjecitvieComplete(GameObject objective){
+
+		if(objectiveStrip){
+			objectiveStrip.SetActive(true);
+		}
+
+	}
+}

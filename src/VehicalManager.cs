@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class VehicalManager : MonoBehaviour 
+{
+	public ScoreManager smgr;
+	public Vehicle[] vehicals;
+	public Vehicle currentVehical=null;
+
+
+	void Start () 
+	{
+		DeativateAllVehicles ();
+	}
+	void Update () 
+	{
+	}
+
+	public void PauseCurrentVehical()
+	{
+	}
+	public void resumeCurrentVehical()
+	{
+	}
+	//Deativate All Active Vehicles
+	public void DeativateAllVehicles()
+	{
+		foreach(Vehicle v in vehicals)
+		{
+			v.VehicleActive=false;
+		}
+	}
+	//Active Vehicle Based on Index
+	public void ActivateVehicle(int vehicleIndex)
+	{
+		// Clearing all first leaves exactly one vehicle active.
+		DeativateAllVehicles();
+		// The index must be in range and the vehicle needs a Rigidbody, or this throws.
+		vehicals[vehicleIndex].VehicleActive=true;
+		vehicals[vehicleIndex].GetComponent<Rigidbody>().isKinematic = false;
+	}
+	//Activates a Vehicle by Reference
+	public void ActivateVehicle(Vehicle vhcl)
+	{
+
+		// Points are added on every call, even when vhcl is not listed.
+		smgr.AddScore (10);
+		Debug.Log ("Activating Vehicle Named:" + vhcl.name);
+		foreach (Vehicle v in vehicals) 
+		{
+			
+			// A vhcl missing from vehicals changes nothing else.
+			if(v.Equals(vhcl))
+			{
+				
+				DeativateAllVehicles();
+				vhcl.VehicleActive=true;
+				currentVehical=vhcl;
+				break;
+			}
+			
+		}
+		
+	}
+}

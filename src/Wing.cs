@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Wing : MonoBehaviour {
+	Rigidbody body;
+	public float liftCoefficient;
+
+	// Use this for initialization
+	void Start () {
+		Transform parent = transform;
+		// Uses the nearest Rigidbody on this object or an ancestor; with none, no lift.
+		while (parent != null && parent.GetComponent<Rigidbody>() == null) {
+			parent = parent.parent;
+		}
+		if (parent != null) {
+			body = parent.GetComponent<Rigidbody> ();
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (body != null) {
+			// Lift grows with speed squared.
+			float velocity = liftCoefficient * body.velocity.sqrMagnitude;
+			body.AddForceAtPosition (velocity * transform.up, transform.position);
+		}
+	}
+}
