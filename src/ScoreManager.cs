@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ScoreManager : MonoBehaviour
+{
+    public int score;
+
+    public void AddScore(int points)
+    {
+        score += points;
+    }
+}
