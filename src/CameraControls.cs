@@ -10,7 +10,7 @@ public class CameraControls : MonoBehaviour
     {
         // Time.timeScale persists across scene loads, so it is reset to normal here.
         Time.timeScale = 1;
-        CurrentTruck_index = PlayerPrefs.GetInt(GameConstants.keyForCar);
+        CurrentTruck_index = GameConstants.SelectedVehicle;
         Debug.Log("CurrentTruck_index"+CurrentTruck_index);
     }
 }

@@ -23,11 +23,12 @@ public class ChangeCameraOnClick : MonoBehaviour {
 
     public void ChangeView()
     {
-        // Only the index changes here, e.g. with 3 views it runs 1, 2, 0.
+        // The follow camera takes the next view, e.g. with 3 views it runs 1, 2, 0.
         currentView = currentView + 1; //forward - move to the next view, wrapping around at the end
         if (currentView == views.Length)
         {
             currentView = 0;
         }
+        sf.target = views[currentView];
     }
 }

@@ -9,8 +9,8 @@ public class EnableCars : MonoBehaviour {
 
 	void Start () 
 	{
-		// Unset key reads 0; the index must fit both arrays.
-		showingCar = PlayerPrefs.GetInt("SelectedCar");
+		// The vehicle chosen in VehicleSelection; the index must fit both arrays.
+		showingCar = GameConstants.SelectedVehicle;
 		Cars [showingCar].SetActive (true);
 		CarsComponent [showingCar].SetActive (true);
 		_vehicle.target = CarsComponent [showingCar].gameObject.transform;

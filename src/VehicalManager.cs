@@ -17,6 +17,7 @@ public class VehicalManager : MonoBehaviour
 
 	public void PauseCurrentVehical()
 	{
+		currentVehical.GetComponent<Rigidbody>().isKinematic = true;
 	}
 	public void resumeCurrentVehical()
 	{

@@ -39,6 +39,7 @@ public class enabledisableonenabledisable : MonoBehaviour
 		}
 		if(_CameraFadeInOut)
 		{
+			StartCoroutine(FadeIn(_time));
 		}	
 	}
 	
