@@ -139,9 +139,14 @@ namespace UnityEngine
     {
         internal bool awoken, started, running;
 
-        // Runs to the first yield at once; the frame loop resumes it.
+        // Runs to the first yield at once; the frame loop resumes it. An inactive object starts none.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
+            if (!gameObject.activeInHierarchy)
+            {
+                Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return null;
+            }
             Coroutine c = new Coroutine { owner = this, routine = routine };
             PlayerLoop.coroutines.Add(c);
             PlayerLoop.Advance(c);
