@@ -139,9 +139,9 @@ namespace UnityEngine
                 coroutines.RemoveAll(r => r.owner == c);
                 return;
             }
-            foreach (Transform t in go.GetComponentsInChildrenAll()) t.gameObject.destroyed = true;
+            foreach (Transform t in go.SelfAndDescendants()) t.gameObject.destroyed = true;
             Refresh(go);
-            foreach (Transform t in go.GetComponentsInChildrenAll())
+            foreach (Transform t in go.SelfAndDescendants())
             {
                 foreach (Component c in t.gameObject.components) { c.destroyed = true; behaviours.Remove(c as MonoBehaviour); }
                 objects.Remove(t.gameObject);
@@ -149,11 +149,11 @@ namespace UnityEngine
             go.transform.parent?.children.Remove(go.transform);
         }
 
-        static IEnumerable<Transform> GetComponentsInChildrenAll(this GameObject go)
+        static IEnumerable<Transform> SelfAndDescendants(this GameObject go)
         {
             yield return go.transform;
             foreach (Transform child in go.transform.children.ToArray())
-                foreach (Transform t in child.gameObject.GetComponentsInChildrenAll()) yield return t;
+                foreach (Transform t in child.gameObject.SelfAndDescendants()) yield return t;
         }
     }
 
