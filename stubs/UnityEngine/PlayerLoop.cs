@@ -139,9 +139,10 @@ namespace UnityEngine
                 coroutines.RemoveAll(r => r.owner == c);
                 return;
             }
-            foreach (Transform t in go.SelfAndDescendants()) t.gameObject.destroyed = true;
+            Transform[] all = go.SelfAndDescendants().ToArray();
+            foreach (Transform t in all) t.gameObject.destroyed = true;
             Refresh(go);
-            foreach (Transform t in go.SelfAndDescendants())
+            foreach (Transform t in all)
             {
                 foreach (Component c in t.gameObject.components) { c.destroyed = true; behaviours.Remove(c as MonoBehaviour); }
                 objects.Remove(t.gameObject);
