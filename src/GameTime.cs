@@ -92,11 +92,12 @@ public class GameTime : MonoBehaviour {
 
     /// <summary>
     /// Returns the rounded two-digit fraction as an integer. For 83.456 the text is "83.46", giving
-    /// 46, while 83.05 gives 5. A whole value has no dot, so 83 is returned.
+    /// 46, while 83.05 gives 5. A whole value has no dot, so 83 is returned. A value below 1 keeps
+    /// its leading zero, so 0.5 gives 5, and zero gives 0.
     /// </summary>
     private int FractionalPart(double n)
     {
-        string s = n.ToString("#.##", CultureInfo.InvariantCulture);
+        string s = n.ToString("0.##", CultureInfo.InvariantCulture);
         return int.Parse(s.Substring(s.IndexOf(".") + 1));
     }
     private void calculateTimeValeus()

@@ -21,6 +21,7 @@ public class VehicalManager : MonoBehaviour
 	}
 	public void resumeCurrentVehical()
 	{
+		currentVehical.GetComponent<Rigidbody>().isKinematic = false;
 	}
 	//Deativate All Active Vehicles
 	public void DeativateAllVehicles()
@@ -38,6 +39,7 @@ public class VehicalManager : MonoBehaviour
 		// The index must be in range and the vehicle needs a Rigidbody, or this throws.
 		vehicals[vehicleIndex].VehicleActive=true;
 		vehicals[vehicleIndex].GetComponent<Rigidbody>().isKinematic = false;
+		currentVehical=vehicals[vehicleIndex];
 	}
 	//Activates a Vehicle by Reference
 	public void ActivateVehicle(Vehicle vhcl)

@@ -94,9 +94,10 @@ public class CharacterTests : GameTest
 		Assert.True(other.VehicleObject.activeSelf);
 		Assert.False(truck.VehicleObject.activeSelf);
 		Assert.False(body.isKinematic);
-		manager.vMgr.ActivateVehicle(other);
 		manager.vMgr.PauseCurrentVehical();
 		Assert.True(body.isKinematic);
+		manager.vMgr.resumeCurrentVehical();
+		Assert.False(body.isKinematic);
 	}
 
 	[Fact]

@@ -28,7 +28,7 @@ public class LevelTests : GameTest
 		PlayerLoop.Step(0.5f);
 		Assert.Equal(109.5f, timer.levelTimeRemaining);
 		timer.enabled = true;
-		PlayerLoop.Step(110f);
+		PlayerLoop.Step(109.5f);
 		Assert.Equal("failed", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal("GameOver", Application.loadedLevelName);
 	}
