@@ -18,15 +18,15 @@ public class BikeAnimationController : MonoBehaviour
         float h = Input.GetAxis("Horizontal");
         float v = Input.GetAxis("Vertical");
 
-        // Positive horizontal input plays DriveLeft and negative plays DriveRight; zero input
-        // starts no crossfade.
+        // Positive horizontal input plays DriveRight and negative plays DriveLeft, as in
+        // animateSteer; zero input starts no crossfade.
         if (h > 0.0f)
         {
-            steerLeft(h);
+            steerRight(h);
         }
         if (h < 0.0f)
         {
-            steerRight(h);
+            steerLeft(h);
         }
     }
 
@@ -55,7 +55,7 @@ public class BikeAnimationController : MonoBehaviour
         if (steerAngle > 0.0f)
         {
             // +ve means right
-            if (steerAngle > maximumSteer)
+            if (steerAngle > -maximumSteer)
             {
                 steerRight(steerAngle / maximumSteer);
             }

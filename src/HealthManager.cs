@@ -58,11 +58,12 @@ public class HealthManager : MonoBehaviour {
 	void ScaleBar(){
 		if (healthBar != null) {
 			floatCounter = intCounter;
-			floatCounter = 100 - intCounter;
+			floatCounter = 50 - intCounter;
 			Vector3 health = healthBar.rectTransform.localScale;
 
 			Debug.Log (floatCounter);
-			health.x = ((health.x-floatCounter/1000));
+			// The full bar is the starting health of 50, so 45 gives 0.9.
+			health.x = ((1-floatCounter/50));
 			healthBar.rectTransform.localScale = health;
 		}
 

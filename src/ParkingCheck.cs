@@ -109,8 +109,8 @@ public class ParkingCheck : MonoBehaviour
         }
         else
         {
-            bar.SetActive(false);
-            barBG.SetActive(false);
+            if (bar) bar.SetActive(false);
+            if (barBG) barBG.SetActive(false);
         }
 	}
 
@@ -121,8 +121,8 @@ public class ParkingCheck : MonoBehaviour
         {
             check = false;
             check2 = false;
-            bar.SetActive(false);
-            barBG.SetActive(false);
+            if (bar) bar.SetActive(false);
+            if (barBG) barBG.SetActive(false);
             Debug.Log("parking area is cleared: ");
             //set enable obejcts//
             foreach (GameObject i in objectsToEnable)
@@ -161,7 +161,7 @@ public class ParkingCheck : MonoBehaviour
         if (bar)
         {
             bar.SetActive(true);
-            barBG.SetActive(true);
+            if (barBG) barBG.SetActive(true);
             // Bar width is the fraction of time left, so 2.5 of 5 seconds gives half width.
             bar.transform.localScale = new Vector3(timer / ParkingTime, 1f, 1f);
         }

@@ -11,6 +11,10 @@ public class ShowObjectiveCompText : MonoBehaviour {
 		LevelObject.Objective_Complete += showObjecitvieComplete;
 	}
 
+	void OnDisable(){
+		LevelObject.Objective_Complete -= showObjecitvieComplete;
+	}
+
 	void Start () {
 	
 	}

@@ -12,7 +12,8 @@ public class VehicleInputManager : MonoBehaviour {
     void Update ()
     {
         // Written every frame, so the last Accelrate or Break call decides the input.
-        carController.clutchInput = motorInputValue;
+        carController.gasInput = Mathf.Clamp(motorInputValue, 0f, 1f);
+        carController.brakeInput = Mathf.Clamp(-motorInputValue, 0f, 1f);
     }
 
 

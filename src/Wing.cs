@@ -16,8 +16,8 @@ public class Wing : MonoBehaviour {
 		}
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if (body != null) {
 			// Lift grows with speed squared.
 			float velocity = liftCoefficient * body.velocity.sqrMagnitude;

@@ -104,7 +104,8 @@ public class enabledisableonenabledisable : MonoBehaviour
 		
 		if(DisableAfterDelay)
 		{
-			StartCoroutine(_DisableAfterCheck (_time));
+			// Invoke, unlike a coroutine, still runs once the GameObject is inactive.
+			Invoke("DisbaleGameObject", _time);
 		}
 		else
 		{

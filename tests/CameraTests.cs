@@ -102,14 +102,15 @@ public class CameraTests : GameTest
 		PlayerLoop.Step(0.1f);
 		pedals.Accelrate(true);
 		Frames(2, 0.1f);
-		Assert.Equal(1f, controller.clutchInput);
+		Assert.Equal(1f, controller.gasInput);
 		Assert.True(body.velocity.z > 0f);
 		pedals.Break(true);
 		PlayerLoop.Step(0.1f);
-		Assert.Equal(-1f, controller.clutchInput);
+		Assert.Equal(0f, controller.gasInput);
+		Assert.Equal(1f, controller.brakeInput);
 		pedals.Break(false);
 		PlayerLoop.Step(0.1f);
-		Assert.Equal(0f, controller.clutchInput);
+		Assert.Equal(0f, controller.brakeInput);
 	}
 
 	[Fact]

@@ -103,7 +103,7 @@ public class HelperTests : GameTest
 		Assert.False(x.activeSelf);
 		switcher.DisableAfterDelay = true;
 		switcher._time = 1f;
-		switcher.enabled = false;
+		go.SetActive(false);
 		Assert.False(y.activeSelf);
 		Frames(2, 0.5f);
 		Assert.True(y.activeSelf);

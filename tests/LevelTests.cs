@@ -70,7 +70,7 @@ public class LevelTests : GameTest
 		Hit(health, 2f);
 		Assert.Equal("45 %", health.healthText.text);
 		Assert.Equal(vibrations + 1, Handheld.vibrations);
-		Assert.Equal(0.945f, health.healthBar.rectTransform.localScale.x, 4);
+		Assert.Equal(0.9f, health.healthBar.rectTransform.localScale.x, 4);
 		for (int i = 0; i < 9; i++) Hit(health, 2f);
 		Assert.Equal("failed", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal("GameOver", Application.loadedLevelName);
@@ -143,6 +143,7 @@ public class LevelTests : GameTest
 		Assert.Equal(4.75f, parking.timer);
 
 		ParkingCheck trailer = Truck("trailerParking", ColliderOn("Trailer", "trailerParking"));
+		trailer.bar = trailer.barBG = null;
 		PlayerLoop.Step(0.25f);
 		Assert.True(trailer.objectsToEnable[0].activeSelf);
 		Assert.False(trailer.objectsToDisable[0].activeSelf);
@@ -260,7 +261,7 @@ public class LevelTests : GameTest
 		Assert.False(timer.timeEnabled);
 		Assert.True(failPoint.display.activeSelf);
 		Assert.True(cam.useCinematicCameraMode);
-		car.clutchInput = 1f;
+		car.gasInput = 1f;
 		PlayerLoop.Step(0.5f);
 		Assert.Equal(0f, body.velocity.magnitude);
 	}

@@ -91,12 +91,12 @@ public class PropTests : GameTest
 		Input.SetAxis("Horizontal", 1f);
 		PlayerLoop.Step(0.5f);
 		Input.SetAxis("Horizontal", 0f);
-		Assert.True(clips.IsPlaying("DriveLeft"));
-		Assert.Equal(25f, body.velocity.x);
-		animator.animateSteer(30f, 20f);
 		Assert.True(clips.IsPlaying("DriveRight"));
+		Assert.Equal(25f, body.velocity.x);
 		animator.animateIdel();
 		Assert.True(clips.IsPlaying("Idel"));
+		animator.animateSteer(10f, 20f);
+		Assert.True(clips.IsPlaying("DriveRight"));
 		animator.animateReverse();
 		Assert.True(clips.IsPlaying("reverseAnimationClip"));
 	}

@@ -3,8 +3,9 @@ using UnityEngine;
 
 public class RCC_CarControllerV3 : MonoBehaviour
 {
-    // The drive input: 1 forward, -1 back, 0 none.
-    public float clutchInput;
+    // The pedals, each from 0 to 1: gas pushes the car forward, brake back.
+    public float gasInput;
+    public float brakeInput;
     bool engineRunning = true;
     float enginePower = 2000f;
 
@@ -17,7 +18,7 @@ public class RCC_CarControllerV3 : MonoBehaviour
     {
         if (engineRunning)
         {
-            GetComponent<Rigidbody>().AddForce(transform.forward * (clutchInput * enginePower));
+            GetComponent<Rigidbody>().AddForce(transform.forward * ((gasInput - brakeInput) * enginePower));
         }
     }
 }

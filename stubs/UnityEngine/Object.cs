@@ -152,6 +152,9 @@ namespace UnityEngine
             PlayerLoop.Advance(c);
             return c;
         }
+
+        // Calls the method after time seconds, even on an inactive object; destroying it cancels the call.
+        public void Invoke(string methodName, float time) { PlayerLoop.Schedule(this, methodName, time); }
     }
 
     public class YieldInstruction { }

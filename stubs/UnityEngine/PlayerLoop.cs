@@ -12,13 +12,14 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<(MonoBehaviour owner, string method, double at)> invokes = new List<(MonoBehaviour, string, double)>();
         static readonly List<Object> toDestroy = new List<Object>();
         static bool inFrame, sceneAsked;
         static int sceneIndex;
         static string sceneName;
         static double time;
 
-        // One frame: pending Starts, FixedUpdate, Update, coroutines, LateUpdate, then the end of frame.
+        // One frame: pending Starts, FixedUpdate, Update, coroutines, invokes, LateUpdate, then the end of frame.
         public static void Step(float seconds)
         {
             inFrame = true;
@@ -34,6 +35,8 @@ namespace UnityEngine
                 Run("Update");
                 foreach (Coroutine c in coroutines.ToArray())
                     if (coroutines.Contains(c) && Time.frameCount > c.frame && time >= c.resumeAt) Advance(c);
+                foreach (var i in invokes.ToArray())
+                    if (time >= i.at && invokes.Remove(i) && !i.owner.destroyed) Call(i.owner, i.method, null);
                 Run("LateUpdate");
             }
             finally
@@ -48,6 +51,11 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (mb.running && mb.started) Call(mb, message, null);
+        }
+
+        internal static void Schedule(MonoBehaviour owner, string method, float delay)
+        {
+            invokes.Add((owner, method, time + delay));
         }
 
         internal static void Advance(Coroutine c)
