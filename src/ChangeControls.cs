@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class ChangeControls : MonoBehaviour
 {
-    private RCC_CarControllerV3 rcccc;
+    private RCC_CarControllerV3 carController;
     public int currentCOntrol = 2;
     
     // Start is called before the first frame update
     void Start()
     {
        // Cached before ChnageControls runs; stays null if this object has no RCC_CarControllerV3.
-       rcccc = this.gameObject.GetComponent<RCC_CarControllerV3>();
+       carController = this.gameObject.GetComponent<RCC_CarControllerV3>();
        ChnageControls();
     }
 
@@ -21,7 +21,7 @@ public class ChangeControls : MonoBehaviour
 
     public void ChnageControls()
     {
-        if (rcccc)
+        if (carController)
         {
         }
     }

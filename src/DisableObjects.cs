@@ -6,7 +6,7 @@ public class DisableObjects : MonoBehaviour {
     public GameObject theObject;
 
     //an array of renderers
-    private Renderer[] renders;
+    private Renderer[] renderers;
 
     /// <summary>
     /// Renderers are collected once at start, including theObject's own, so children added later
@@ -17,21 +17,21 @@ public class DisableObjects : MonoBehaviour {
     //get all of the child renderers
 
         Component[] components = theObject.transform.GetComponentsInChildren(typeof(Renderer));
-        renders = new Renderer[components.Length];
+        renderers = new Renderer[components.Length];
 
-        for (int i = 0; i < renders.Length; i++)
+        for (int i = 0; i < renderers.Length; i++)
         {
-            renders[i] = components[i] as Renderer;
+            renderers[i] = components[i] as Renderer;
         }
 
-        if (renders == null) renders = new Renderer[0];
+        if (renderers == null) renderers = new Renderer[0];
     }
 
     //when objects enter our trigger volume
     void OnTriggerEnter() {
 
         //automatically turn off the renderer
-        foreach (Renderer curRenderer in renders)
+        foreach (Renderer curRenderer in renderers)
         {
             // Any collider entering hides them and any collider leaving shows them again.
             // Overlapping colliders are not counted, so the first exit shows them while others are
@@ -44,7 +44,7 @@ public class DisableObjects : MonoBehaviour {
     void OnTriggerExit() {
 
         //automatically turn on the renderer
-        foreach (Renderer curRenderer in renders)
+        foreach (Renderer curRenderer in renderers)
         {
             curRenderer.enabled = true;
         }

@@ -38,40 +38,40 @@ public class GameOver : MonoBehaviour
     public void _Next()
     {
         // LevelNo is advanced and saved before loading, so the loaded scene reads the new level.
-        int currentLeveNO = PlayerPrefs.GetInt("LevelNo");
-        currentLeveNO++;
-        PlayerPrefs.SetInt("LevelNo", currentLeveNO);
+        int currentLevelNo = PlayerPrefs.GetInt("LevelNo");
+        currentLevelNo++;
+        PlayerPrefs.SetInt("LevelNo", currentLevelNo);
         PlayerPrefs.Save();
 
         Loading.SetActive(true);
-        int li = PlayerPrefs.GetInt("LevelNo");
+        int levelNo = PlayerPrefs.GetInt("LevelNo");
 
         // Level numbers map to build indices: 1 and 7 use 1, 2 and 9 use 6, 3 and 8 use 3, 4 uses
         // 4, 5 and 6 use 2. Other numbers load nothing and leave the loading panel showing.
-        if (li == 1 || li == 7) 
+        if (levelNo == 1 || levelNo == 7) 
         {
             Application.LoadLevel(1);
         }
-        else if (li == 2 || li == 9)
+        else if (levelNo == 2 || levelNo == 9)
         {
             Application.LoadLevel(6);
         }
 
-        else if (li == 3 || li == 8)
+        else if (levelNo == 3 || levelNo == 8)
         {
             Application.LoadLevel(3);
         }
 
-        else if (li == 4)
+        else if (levelNo == 4)
         {
             Application.LoadLevel(4);
         }
 
-        else if (li == 5)
+        else if (levelNo == 5)
         {
             Application.LoadLevel(2);
         }
-        else if (li == 6)
+        else if (levelNo == 6)
         {
             Application.LoadLevel(2);
         }
@@ -83,32 +83,32 @@ public class GameOver : MonoBehaviour
     public void _Restart() 
     {
         Loading.SetActive(true);
-        int li = PlayerPrefs.GetInt("LevelNo");
+        int levelNo = PlayerPrefs.GetInt("LevelNo");
 
-        if (li == 1 || li == 7)
+        if (levelNo == 1 || levelNo == 7)
         {
             Application.LoadLevel(1);
         }
-        else if (li == 2 || li == 9)
+        else if (levelNo == 2 || levelNo == 9)
         {
             Application.LoadLevel(6);
         }
 
-        else if (li == 3 || li == 8)
+        else if (levelNo == 3 || levelNo == 8)
         {
             Application.LoadLevel(3);
         }
 
-        else if (li == 4)
+        else if (levelNo == 4)
         {
             Application.LoadLevel(4);
         }
 
-        else if (li == 5)
+        else if (levelNo == 5)
         {
             Application.LoadLevel(2);
         }
-        else if (li == 6)
+        else if (levelNo == 6)
         {
             Application.LoadLevel(2);
         }

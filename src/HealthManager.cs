@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class HealthManager : MonoBehaviour {
-	private float floatCounter;
+	private float lostHealth;
 	public Text healthText;
 	public Image healthBar;		//Reference to the image component in the health bar which should be scaled
-	private float intCounter=50;	//Counter to hold the morale or health of the car
+	private float health=50;	//Counter to hold the morale or health of the car
 
 	/*
 	 When the game begins store the current level so it can be restarted
@@ -22,7 +22,7 @@ public class HealthManager : MonoBehaviour {
 	 * be sent to the game over screen
 	 */
 	void Update () {
-		if (intCounter <= 0f)
+		if (health <= 0f)
 			Application.LoadLevel ("GameOver");
 
 	}
@@ -37,16 +37,16 @@ public class HealthManager : MonoBehaviour {
 		if (C.relativeVelocity.magnitude > 1f) {
 			Handheld.Vibrate();
 			// Starting from 50, ten qualifying hits bring health to 0.
-			intCounter-= 5;
-			Debug.Log("HeathManager->"+intCounter);
+			health-= 5;
+			Debug.Log("HeathManager->"+health);
 			UpdatePercentageOfHealth();
 			ScaleBar();
-			if (intCounter <= 0) {
+			if (health <= 0) {
 				// The game-over scene can read this key to tell a failed run.
 				PlayerPrefs.SetString("GameOver","failed");
 				PlayerPrefs.Save ();
 				Application.LoadLevel ("GameOver");
-				intCounter=0;
+				health=0;
 			}
 		}
 
@@ -57,14 +57,13 @@ public class HealthManager : MonoBehaviour {
 	 */
 	void ScaleBar(){
 		if (healthBar != null) {
-			floatCounter = intCounter;
-			floatCounter = 50 - intCounter;
-			Vector3 health = healthBar.rectTransform.localScale;
+			lostHealth = 50 - health;
+			Vector3 barScale = healthBar.rectTransform.localScale;
 
-			Debug.Log (floatCounter);
+			Debug.Log (lostHealth);
 			// The full bar is the starting health of 50, so 45 gives 0.9.
-			health.x = ((1-floatCounter/50));
-			healthBar.rectTransform.localScale = health;
+			barScale.x = ((1-lostHealth/50));
+			healthBar.rectTransform.localScale = barScale;
 		}
 
 	}
@@ -75,7 +74,7 @@ public class HealthManager : MonoBehaviour {
 	public void UpdatePercentageOfHealth(){
 			if (healthText) {
 				// For example, 45 shows as "45 %".
-				healthText.text = intCounter.ToString() + " %";
+				healthText.text = health.ToString() + " %";
 			}
 
 	}

@@ -7,9 +7,9 @@ public class ParkingCheck : MonoBehaviour
     bool grounded;
     public float ParkingTime = 5f;
     public string ParkingTag = "Def";
-    bool check;
+    bool onParkingGround;
 
-    bool check2=true;
+    bool countdownPending=true;
     public float timer;
 
     public GameObject bar;
@@ -48,9 +48,9 @@ public class ParkingCheck : MonoBehaviour
                 if (hit.collider.tag == "trailerParking" && ParkingTag == "trailerParking")
                 {
 
-                    foreach (GameObject i in objectsToEnable)
+                    foreach (GameObject item in objectsToEnable)
                     {
-                        i.SetActive(true);
+                        item.SetActive(true);
                     }
                     foreach (GameObject item in objectsToDisable)
                     {
@@ -61,15 +61,15 @@ public class ParkingCheck : MonoBehaviour
 
                 else if (hit.collider.tag == ParkingTag)
                 {
-                    // check carries over between frames, so a wheel without ground contact leaves
-                    // it unchanged.
-                    check = true;
+                    // onParkingGround carries over between frames, so a wheel without ground contact
+                    // leaves it unchanged.
+                    onParkingGround = true;
 
                 }
                 else if (hit.collider.name == "LevelComplete")
                 {
                     Debug.Log("Wheel Hit:" + hit.collider.name);
-                    check = true;
+                    onParkingGround = true;
 
                     // Load Game Over Screen
                     PlayerPrefs.SetString("GameOver", "LevelComplete"); //// Player Prefs to 'Level Completed'
@@ -84,14 +84,14 @@ public class ParkingCheck : MonoBehaviour
                     hit.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                     hit.collider.gameObject.SetActive(false);
 
-                    check = true;
+                    onParkingGround = true;
                 }
 
                 else
                 {
                     // Any wheel grounded on another surface resets the countdown and stops the
                     // scan, so every touching wheel must be on accepted ground.
-                    check = false;
+                    onParkingGround = false;
                     timer = ParkingTime;
                     break;
                 }
@@ -102,8 +102,8 @@ public class ParkingCheck : MonoBehaviour
 		}
 
 
-        // check2 is cleared when the countdown ends, so each component runs it only once.
-        if (check&&check2)
+        // countdownPending is cleared when the countdown ends, so each component runs it only once.
+        if (onParkingGround&&countdownPending)
         {
             StartTimer();
         }
@@ -119,15 +119,15 @@ public class ParkingCheck : MonoBehaviour
         timer -= Time.deltaTime;
         if (timer <= 0)
         {
-            check = false;
-            check2 = false;
+            onParkingGround = false;
+            countdownPending = false;
             if (bar) bar.SetActive(false);
             if (barBG) barBG.SetActive(false);
             Debug.Log("parking area is cleared: ");
             //set enable obejcts//
-            foreach (GameObject i in objectsToEnable)
+            foreach (GameObject item in objectsToEnable)
             {
-                i.SetActive(true);
+                item.SetActive(true);
             }
             foreach (GameObject item in objectsToDisable)
             {

@@ -67,8 +67,6 @@ public class UiHelper : MonoBehaviour
 	{
 		
 		Time.timeScale = 1f;
-		int i = PlayerPrefs.GetInt ("UnlockedLevelNo");
-
 
 		// Levels above the unlocked count show the lock panel instead of loading.
 		if (PlayerPrefs.GetInt ("UnlockedLevelNo") < PlayerPrefs.GetInt ("LevelNo")) {
@@ -77,19 +75,19 @@ public class UiHelper : MonoBehaviour
 
 		} else {
 			ExitD.SetActive (true);
-			int k = PlayerPrefs.GetInt ("LevelNo");
+			int levelNo = PlayerPrefs.GetInt ("LevelNo");
 
 			// Several level numbers share one scene, e.g. level 9 loads scene 6. A LevelNo outside
 			// 1–9 loads nothing.
-			if (k == 1 || k == 6) {
+			if (levelNo == 1 || levelNo == 6) {
 				Application.LoadLevel (1);
-			} else if (k == 2 || k == 9) {
+			} else if (levelNo == 2 || levelNo == 9) {
 				Application.LoadLevel (6);
-			} else if (k == 3 || k == 8) {
+			} else if (levelNo == 3 || levelNo == 8) {
 				Application.LoadLevel (3);
-			} else if (k == 4 || k == 7) {
+			} else if (levelNo == 4 || levelNo == 7) {
 				Application.LoadLevel (4);
-			} else if (k == 5) {
+			} else if (levelNo == 5) {
 				Application.LoadLevel (2);
 			}
 		} 
@@ -97,12 +95,12 @@ public class UiHelper : MonoBehaviour
 
 	public void nectLevel(int numb)
 	{
-		int i = PlayerPrefs.GetInt ("LevelNo");
+		int levelNo = PlayerPrefs.GetInt ("LevelNo");
 		// The increment stops at 10: 9 becomes 10, and 10 stays 10.
-		if(i<=9)
+		if(levelNo<=9)
 		{
-			i = i + 1;
-			PlayerPrefs.SetInt("LevelNo",i);
+			levelNo = levelNo + 1;
+			PlayerPrefs.SetInt("LevelNo",levelNo);
 
 			PlayerPrefs.Save();
 

@@ -20,8 +20,8 @@ public class Wing : MonoBehaviour {
 	void FixedUpdate () {
 		if (body != null) {
 			// Lift grows with speed squared.
-			float velocity = liftCoefficient * body.velocity.sqrMagnitude;
-			body.AddForceAtPosition (velocity * transform.up, transform.position);
+			float lift = liftCoefficient * body.velocity.sqrMagnitude;
+			body.AddForceAtPosition (lift * transform.up, transform.position);
 		}
 	}
 }
