@@ -59,7 +59,7 @@ public class GameTime : MonoBehaviour {
             Application.LoadLevel("GameOver");
         }
 
-        calculateTimeValeus();
+        calculateTimeValues();
 
         //set value of TimeText
         string timeString = string.Empty;
@@ -100,7 +100,7 @@ public class GameTime : MonoBehaviour {
         string s = n.ToString("0.##", CultureInfo.InvariantCulture);
         return int.Parse(s.Substring(s.IndexOf(".") + 1));
     }
-    private void calculateTimeValeus()
+    private void calculateTimeValues()
     {
         minutes = levelTimeRemaining / 60;
         hours = minutes / 60;

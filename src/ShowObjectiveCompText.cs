@@ -8,11 +8,11 @@ public class ShowObjectiveCompText : MonoBehaviour {
 
 	void OnEnable(){
 		// Any completed objective shows the strip. A null strip is skipped.
-		LevelObject.Objective_Complete += showObjecitvieComplete;
+		LevelObject.Objective_Complete += showObjectiveComplete;
 	}
 
 	void OnDisable(){
-		LevelObject.Objective_Complete -= showObjecitvieComplete;
+		LevelObject.Objective_Complete -= showObjectiveComplete;
 	}
 
 	void Start () {
@@ -20,7 +20,7 @@ public class ShowObjectiveCompText : MonoBehaviour {
 	}
 
 
-	void showObjecitvieComplete(GameObject objective){
+	void showObjectiveComplete(GameObject objective){
 
 		if(objectiveStrip){
 			objectiveStrip.SetActive(true);

@@ -16,7 +16,7 @@ public class SubObjectiveTrigger : MonoBehaviour {
         // Subscribed only while enabled and removed in OnDisable, so a disabled object gets no
         // events.
         LevelObject.Objective_triggered += ObjectiveTriggered;
-		LevelObject.Objective_Complete += showObjecitvieComplete;
+		LevelObject.Objective_Complete += showObjectiveComplete;
 
     }
 	
@@ -27,19 +27,19 @@ public class SubObjectiveTrigger : MonoBehaviour {
 
     void ObjectiveTriggered(GameObject subObjective)
     {
-        LevelObject eve = subObjective.GetComponent<LevelObject>();
+        LevelObject levelObject = subObjective.GetComponent<LevelObject>();
 
         // Matches the exact runtime type name, so subclasses of RemoveIceObjective fall through.
-        if (eve.GetType().Name == "RemoveIceObjective")
+        if (levelObject.GetType().Name == "RemoveIceObjective")
         {
-            RemoveIceObjective eve1 = subObjective.GetComponent<RemoveIceObjective>();
-            Debug.Log("showing subObjective areabar for RemoveIceObjective" + eve1.NumberOFBlockToRemove + eve1.TotalBlocks);
+            RemoveIceObjective iceObjective = subObjective.GetComponent<RemoveIceObjective>();
+            Debug.Log("showing subObjective areabar for RemoveIceObjective" + iceObjective.NumberOFBlockToRemove + iceObjective.TotalBlocks);
             if (areaBar != null)
             {
                 Vector3 areaBarScale = areaBar.rectTransform.localScale;
                 // Bar width is removed blocks over total, e.g. 3 of 12 gives 0.25. TotalBlocks of
                 // 0 gives a non-finite scale.
-                float val = (float)eve1.NumberOFBlockToRemove / (float)eve1.TotalBlocks;
+                float val = (float)iceObjective.NumberOFBlockToRemove / iceObjective.TotalBlocks;
                 Debug.Log("float val:" + val);
                 areaBarScale.x = val;
                 areaBar.rectTransform.localScale = areaBarScale;
@@ -48,26 +48,26 @@ public class SubObjectiveTrigger : MonoBehaviour {
     }
 
 
-	void showObjecitvieComplete(GameObject subObjective){
+	void showObjectiveComplete(GameObject subObjective){
 		
-		LevelObject eve = subObjective.GetComponent<LevelObject>();
+		LevelObject levelObject = subObjective.GetComponent<LevelObject>();
 		
-		if(eve.GetType().Name == "RemoveIceObjective"){
+		if(levelObject.GetType().Name == "RemoveIceObjective"){
 			
-			RemoveIceObjective eve1 = subObjective.GetComponent<RemoveIceObjective>();
+			RemoveIceObjective iceObjective = subObjective.GetComponent<RemoveIceObjective>();
 
 			// On completion the label moves to the next area, and the bar shows the next
 			// objective's progress.
-			areaText.text = eve1.nextAreaName;
+			areaText.text = iceObjective.nextAreaName;
 
-			if(eve1.next!=null){
-				RemoveIceObjective eve2 = eve1.next.GetComponent<RemoveIceObjective>();
-				Debug.Log("setting next:" + eve2.TotalBlocks + eve2.NumberOFBlockToRemove);
+			if(iceObjective.next!=null){
+				RemoveIceObjective nextIceObjective = iceObjective.next.GetComponent<RemoveIceObjective>();
+				Debug.Log("setting next:" + nextIceObjective.TotalBlocks + nextIceObjective.NumberOFBlockToRemove);
 
 				if(areaBar!=null){
 
 					Vector3 areaBarScale = areaBar.rectTransform.localScale;
-					float val = (float)eve2.NumberOFBlockToRemove/(float)eve2.TotalBlocks;
+					float val = (float)nextIceObjective.NumberOFBlockToRemove/nextIceObjective.TotalBlocks;
 					areaBarScale.x = val;
 					areaBar.rectTransform.localScale = areaBarScale;
 				}
@@ -81,7 +81,7 @@ public class SubObjectiveTrigger : MonoBehaviour {
     void OnDisable()
     {
 		LevelObject.Objective_triggered -= ObjectiveTriggered;
-		LevelObject.Objective_Complete -= showObjecitvieComplete;
+		LevelObject.Objective_Complete -= showObjectiveComplete;
 
     }
 }

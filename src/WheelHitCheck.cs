@@ -16,7 +16,7 @@ public class WheelHitCheck : MonoBehaviour
     void Start()
     {
         timer = parkingTime;
-        GetWheelCOllidersInHerericy();
+        GetWheelCollidersInHierarchy();
     }
 
     // Update is called once per frame
@@ -96,7 +96,7 @@ public class WheelHitCheck : MonoBehaviour
         return wheelHit;
     }
 
-    private void GetWheelCOllidersInHerericy()
+    private void GetWheelCollidersInHierarchy()
     {
         wheelsColliders = transform.GetComponentsInChildren<WheelCollider>();
     }

@@ -72,7 +72,7 @@ public class enabledisableonenabledisable : MonoBehaviour
 	/// <summary>
 	/// Disables run before enables, so an object in both lists ends active.
 	/// </summary>
-	void DisbaleGameObject()
+	void DisableGameObject()
 	{
 		// looping the Array DisableOnDisable 
 		for(int i = 0; i < DisableOnDisable.Length; i++)
@@ -105,11 +105,11 @@ public class enabledisableonenabledisable : MonoBehaviour
 		if(DisableAfterDelay)
 		{
 			// Invoke, unlike a coroutine, still runs once the GameObject is inactive.
-			Invoke("DisbaleGameObject", _time);
+			Invoke("DisableGameObject", _time);
 		}
 		else
 		{
-			DisbaleGameObject();
+			DisableGameObject();
 		}
 		
 	}
@@ -130,7 +130,7 @@ public class enabledisableonenabledisable : MonoBehaviour
 	IEnumerator _DisableAfterCheck(float time)
 	{
 		yield return new WaitForSeconds(time);
-		DisbaleGameObject();
+		DisableGameObject();
 	}
 	IEnumerator FadeIn(float time)
 	{
