@@ -15,10 +15,9 @@ public class CrateCountUpdater : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        int tboxes = droppedBoxes.boxesDropped;
         // Shows the crates still on board, e.g. 5 crates with 2 dropped reads x3. A TextMesh must
         // be on this object.
-        updateText = "x" + (totalBoxes - tboxes);
+        updateText = "x" + (totalBoxes - droppedBoxes.boxesDropped);
         gameObject.GetComponent<TextMesh>().text = updateText;
     }
     

@@ -71,10 +71,8 @@ public class Utils {
 	public static void makeMultiresObject(Transform obj)
 	{
 		float x = obj.localScale.x;
-		float y = obj.localScale.y;
 		
         float newX = x * 640.0f/960.0f *  Screen.width/Screen.height;
-		float newY = y * 960.0f/640.0f *  Screen.width/Screen.height;
 		obj.localScale = new Vector3(newX,obj.localScale.y,obj.localScale.z);
 		
 		float posX = obj.localPosition.x; 
